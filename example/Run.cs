@@ -12,7 +12,7 @@ Mission.Current = new()
 {
 	Scene = new(),
 	Agents = [player, .. args.Skip(1).Select(name => new Agent { Name = name, Team = player.Team })],
-	MissionBehaviours = [new BattleObserverMissionLogic { BattleObserver = scoreboard }]
+	MissionBehaviours = args[0] == "-" ? [] : [new BattleObserverMissionLogic { BattleObserver = scoreboard }]
 };
 if (args[0] != "")
 	Campaign.Current = new() { MainParty = new() { MemberRoster = new() { Troops = [.. args[0].Split(',').Select(name => new CharacterObject { Name = new(name) })] } } };

@@ -56,8 +56,8 @@ namespace ControlYourAlliesAfterDeath
 		private void controlAgent(Agent agent)
         {
 			agent.Controller = player.Controller;
-			ScoreboardVM scoreboard = (ScoreboardVM)Mission.Current.GetMissionBehaviour<BattleObserverMissionLogic>().BattleObserver;
-			scoreboard.IsMainCharacterDead = false;
+			ScoreboardVM scoreboard = Mission.Current.GetMissionBehaviour<BattleObserverMissionLogic>()?.BattleObserver as ScoreboardVM;
+			scoreboard?.IsMainCharacterDead = false;
 			if (agent.Name != null)
 			{
 				InformationManager.DisplayMessage(new InformationMessage("You are now controlling: " + agent.Name));

@@ -10,7 +10,7 @@ namespace TaleWorlds.DotNet { public static class Extensions { public static T G
 namespace TaleWorlds.Core
 {
 	public class Game { public enum State { Running } public static Game Current; public State CurrentState; }
-	public class InformationMessage(string text) { public string Text = text; }
+	public record struct InformationMessage(string Text);
 	public static class InformationManager { public static void DisplayMessage(InformationMessage message) => Console.WriteLine(message.Text); }
 }
 
@@ -35,7 +35,7 @@ namespace TaleWorlds.MountAndBlade
 		public float Time;
 		public List<Agent> Agents;
 		public List<object> MissionBehaviours;
-		public T GetMissionBehaviour<T>() => MissionBehaviours.OfType<T>().First();
+		public T GetMissionBehaviour<T>() => MissionBehaviours.OfType<T>().FirstOrDefault();
 		public List<Agent> GetNearbyAllyAgents(Library.Vec2 center, float radius, Team team) => Agents.FindAll(agent => agent.Team == team && agent.Health > 0);
 	}
 	public class BattleObserverMissionLogic { public object BattleObserver; }

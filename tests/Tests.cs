@@ -5,8 +5,9 @@ using Xunit;
 public class ExampleTests
 {
 	[Theory]
-	[InlineData("Dan,Carl,Bob Alice Bob Carl", "1s: Player, dead: False\n2s: nobody, dead: True\nYou are now controlling: Carl\n3s: Carl, dead: False\n")]
+	[InlineData("Dan,Carl,Bob Alice Bob Carl", "2s: nobody, dead: True\nYou are now controlling: Carl\n3s: Carl, dead: False\n")]
 	[InlineData("\"\" Alice", "You are now controlling: Alice\n3s: Alice, dead: False\n")]
+	[InlineData("- Alice", "3s: Alice, dead: True\n")]
 	[InlineData("\"\"", "3s: nobody, dead: True\n")]
 	public void ControlPassesToAnAllyAfterDeath(string arguments, string ending)
 	{
